@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AdsManager : MonoBehaviour {
+
+	void ShowChartboost()
+	{
+		Chartboost.showInterstitial("Default");
+	}
+}

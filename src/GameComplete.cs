@@ -42,6 +42,12 @@ public class GameComplete : MonoBehaviour {
 		
 	}
 
+	void OnDestroy()
+	{
+		ScreenshotManager.ScreenshotFinishedSaving -= ScreenshotSaved;
+		ScreenshotManager.ImageFinishedSaving -= ImageSaved;
+	}
+
 	void  Restart()
 	{
 		// Reloads the current scene; the static instance counter keeps its value across the

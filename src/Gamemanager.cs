@@ -327,7 +327,7 @@ public class Gamemanager : MonoBehaviour {
 	{
 		if(WeatherCount == 0)
 		{
-			Window_Weather.GetComponent<SpriteRenderer>().sprite = Window_WeatherSprites[0];
+			Window_Weather.GetComponent<SpriteRenderer>().sprite = Window_WeatherSprites[3];
 		}
 
 		// X is set absolutely but Y moves down 50 on every call, so repeated calls keep lowering

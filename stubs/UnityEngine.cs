@@ -203,6 +203,8 @@ namespace UnityEngine {
 
 		public static void LoadLevel(int level)
 		{
+			foreach (GameObject go in GameObject.scene.ToArray())
+				go.Call("OnDestroy");
 			GameObject.scene.Clear();
 			loadedLevel = level;
 			levelBuilder(level);

@@ -145,6 +145,20 @@ public class GameTests : GameComplete {
 	}
 
 	[Fact]
+	public void SavedEventsAfterRestartReachOnlyTheReloadedScene()
+	{
+		Load();
+		Camera old = GameObject.Find("GameComplete").GetComponent<Camera>();
+		Send("GameComplete", "Restart");
+		old.enabled = false;
+		GameObject.Find("GameComplete").GetComponent<Camera>().enabled = false;
+		foreach (string saved in new[] { "ScreenshotFinishedSaving", "ImageFinishedSaving" })
+			((Action)typeof(ScreenshotManager).GetField(saved, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))();
+		Assert.False(old.enabled);
+		Assert.True(CameraOn());
+	}
+
+	[Fact]
 	public void SaveScreenshotWritesThePictureAndCopiesItToTheGallery()
 	{
 		Load("", 60, 80);
